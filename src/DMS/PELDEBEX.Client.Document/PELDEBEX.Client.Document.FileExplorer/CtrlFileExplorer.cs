@@ -12,16 +12,9 @@ using PELDEBEX.Client.Icon;
 using PELDEBEX.Client.Framework;
 using PELDEBEX.Client.Framework.Attributes;
 using PELDEBEX.Client.Language;
-using PELDEBEX.Library.FormLibrary.Add;
-using PELDEBEX.Library.FormLibrary.Search;
 using PELDEBEX.Client.Global;
-using PELDEBEX.Library.FormLibrary.Search.Codes;
-using PELDEBEX.Library.FormLibrary.Search.FullText;
 using PELDEBEX.Library.FormLibrary;
-using PELDEBEX.Library.FormLibrary.FormControl;
 using PELDEBEX.Utils.Common;
-using PELDEBEX.Utils.Common.Shared;
-using PELDEBEX.Utils.Common.Domain;
 using DevExpress.XtraBars;
 
 namespace PELDEBEX.Client.Document.FileExplorer;
