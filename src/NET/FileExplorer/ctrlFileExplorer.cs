@@ -64,12 +64,12 @@ namespace PELDEBEX.Client.Document.FileExplorer
             //++ SET ICONS ++
             this.m_barManager.Images = ControlIconList.ImageList;
             m_mnuRefresh.ImageIndex = ControlIconList.Refresh;
-            m_mnuFolders.ImageIndex = ControlIconList.Folders;
+            m_mnuFolders.ImageIndex = ControlIconList.NavigationPane;
             m_mnuMyDepot.ImageIndex = ControlIconList.Depot;
             m_mnuMyScans.ImageIndex = ControlIconList.Scan;
             m_mnuDesktop.ImageIndex = ControlIconList.Desktop;
-            m_mnuMyComputer.ImageIndex = ControlIconList.MyComputer;
-            m_mnuMyDocuments.ImageIndex = ControlIconList.MyDocuments;
+            m_mnuMyComputer.ImageIndex = ControlIconList.ThisPC;
+            m_mnuMyDocuments.ImageIndex = ControlIconList.Documents;
             m_mnuUp.ImageIndex = ControlIconList.ExplorerUp;
             m_mnuBack.ImageIndex = ControlIconList.ExplorerBack;
 
@@ -94,7 +94,7 @@ namespace PELDEBEX.Client.Document.FileExplorer
             this.m_mnuUp.ItemClick += new ItemClickEventHandler(menu_ItemClick);
             this.m_mnuBack.ItemClick += new ItemClickEventHandler(menu_ItemClick);
             this.m_mnuFolders.DownChanged += new ItemClickEventHandler(menu_ItemClick);
-            LanguageService.OnLanguageChanged += new LanguageChangedDlg(LanguageService_OnLanguageChanged);
+            LanguageService.LanguageChanged += new LanguageChangedDlg(LanguageService_OnLanguageChanged);
 
             this.m_fileView.ItemDblClick += new LogicNP.FileViewControl.ItemDblClickEventHandler(m_fileView_ItemDblClick);
             this.m_folderView.BeforeExpand += new LogicNP.FolderViewControl.BeforeExpandHandler(m_folderView_BeforeExpand);
@@ -124,7 +124,7 @@ namespace PELDEBEX.Client.Document.FileExplorer
                 {
                     m_logger.Error(ex);
                 }
-                PELDEBEX.Client.Language.LanguageService.OnLanguageChanged -= new PELDEBEX.Client.Language.LanguageChangedDlg(LanguageService_OnLanguageChanged);
+                PELDEBEX.Client.Language.LanguageService.LanguageChanged -= new PELDEBEX.Client.Language.LanguageChangedDlg(LanguageService_OnLanguageChanged);
 
                 if (components != null)
                 {
