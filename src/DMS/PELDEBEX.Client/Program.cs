@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Extensions.Logging;
 using PELDEBEX.Client.Framework;
 using PELDEBEX.Client.Framework.Attributes;
 using PELDEBEX.Utils.Common;
@@ -26,6 +27,7 @@ public static class Program
 			Console.Error.WriteLine($"Unknown module: {moduleName}");
 			return 1;
 		}
+		AppLogger.CreateLogger(typeof(Program)).LogInformation("Opening module {ModuleName}", moduleName);
 		Application.Run(window);
 		AppLogger.Factory.Dispose();
 		return 0;
