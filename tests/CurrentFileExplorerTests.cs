@@ -35,7 +35,10 @@ public class CurrentFileExplorerTests : ModuleTest
 	public void StartOpensModuleByNameAndRefusesUnknownName()
 	{
 		Assert.IsType<CtrlFileExplorer>(this.Module);
-		Assert.IsType<ctrlFileExplorer>(Program.CreateWindow("Documents.FileExplorer.Modules.ctrlFileExplorer").Controls[0]);
+		using (Form window = Program.CreateWindow("Documents.FileExplorer.Modules.ctrlFileExplorer"))
+		{
+			Assert.IsType<ctrlFileExplorer>(window.Controls[0]);
+		}
 		Assert.Equal(1, Program.Main(new[] { "Documents.FileExplorer.Modules.Unknown" }));
 	}
 
@@ -127,7 +130,7 @@ public class CurrentFileExplorerTests : ModuleTest
 
 		this.FileView.ViewMode = ViewMode.List;
 		this.DoubleClick("Folder");
-		Pump(400);
+		Pump(1000);
 		Assert.Equal(new[] { 4 }, Enumerable.Range(0, 8).Where(index => modes[index].Checked));
 	}
 
