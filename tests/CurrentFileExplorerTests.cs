@@ -168,11 +168,13 @@ public class CurrentFileExplorerTests : ModuleTest
 	[Fact]
 	public void SupportedActionsRunByKey()
 	{
-		this.Module.ExecuteAction(Actions.NavigateUp, this, EventArgs.Empty);
-		Assert.Equal(string.Empty, this.FileView.CurrentPath);
+		string folder = Path.Combine(this.Depot, "Folder");
+		this.DoubleClick("Folder");
 		this.Module.ExecuteAction(Actions.NavigateBack, this, EventArgs.Empty);
-		Assert.Equal(Global.Global.ScanStationPath, this.FileView.CurrentPath);
+		Assert.Equal(this.Depot, this.FileView.CurrentPath);
 		this.Module.ExecuteAction(Actions.NavigateForward, this, EventArgs.Empty);
+		Assert.Equal(folder, this.FileView.CurrentPath);
+		this.Module.ExecuteAction(Actions.NavigateUp, this, EventArgs.Empty);
 		Assert.Equal(this.Depot, this.FileView.CurrentPath);
 		this.Module.ExecuteAction(Actions.ShowTreeView, this, EventArgs.Empty);
 		Assert.True(this.Find<CtrlFolderView>().Visible);

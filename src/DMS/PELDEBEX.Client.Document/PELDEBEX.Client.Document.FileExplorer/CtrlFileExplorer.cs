@@ -128,9 +128,9 @@ public sealed class CtrlFileExplorer : BaseUserControl
 	}
 	public override void RegisterHandlers()
 	{
-		AddSupportedAction(Actions.NavigateUp, ShowMyComputerActionHandler, false);
-		AddSupportedAction(Actions.NavigateBack, ShowScanStationActionHandler, false);
-		AddSupportedAction(Actions.NavigateForward, ShowDepotActionHandler, false);
+		AddSupportedAction(Actions.NavigateUp, NavigateUpActionHandler, false);
+		AddSupportedAction(Actions.NavigateBack, NavigateBackActionHandler, false);
+		AddSupportedAction(Actions.NavigateForward, NavigateForwardActionHandler, false);
 		AddSupportedAction(Actions.ShowTreeView, ShowTreeViewActionHandler, false);
 		AddSupportedAction(Actions.HideTreeView, HideTreeViewActionHandler, false);
 		AddSupportedAction(Actions.RefreshListView, RefreshListViewActionHandler, false);
@@ -267,6 +267,24 @@ public sealed class CtrlFileExplorer : BaseUserControl
 	private EventArgs ShowDepotActionHandler(string action, object caller, EventArgs parms)
 	{
 		ShowDepot();
+		return (null);
+	}
+
+	private EventArgs NavigateUpActionHandler(string action, object caller, EventArgs parms)
+	{
+		NavigateUp();
+		return (null);
+	}
+
+	private EventArgs NavigateBackActionHandler(string action, object caller, EventArgs parms)
+	{
+		NavigateBack();
+		return (null);
+	}
+
+	private EventArgs NavigateForwardActionHandler(string action, object caller, EventArgs parms)
+	{
+		Forward();
 		return (null);
 	}
 
