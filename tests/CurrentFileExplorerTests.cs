@@ -18,7 +18,7 @@ using ViewMode = DevExpress.Dialogs.Core.View.ViewMode;
 namespace PELDEBEX.Client.Tests;
 
 /// <summary>
-/// The current module, CtrlFileExplorer (jobs J1 to J9 of SCOPE.md), and the start.
+/// The current module, CtrlFileExplorer, and the start.
 /// </summary>
 public class CurrentFileExplorerTests : ModuleTest
 {

@@ -10,7 +10,7 @@ using Xunit;
 namespace PELDEBEX.Client.Tests;
 
 /// <summary>
-/// The older module, ctrlFileExplorer (jobs K1 to K8 of SCOPE.md).
+/// The older module, ctrlFileExplorer.
 /// </summary>
 public class OlderFileExplorerTests : ModuleTest
 {
