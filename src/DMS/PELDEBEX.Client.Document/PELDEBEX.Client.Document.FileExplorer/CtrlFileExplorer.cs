@@ -196,7 +196,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		}
 		if (e.Item == this.btnNavigateForward)
 		{
-			Forward();
+			NavigateForward();
 			return;
 		}
 		#endregion Navigational Buttons (Back, Forward, Up)
@@ -284,7 +284,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 
 	private EventArgs NavigateForwardActionHandler(string action, object caller, EventArgs parms)
 	{
-		Forward();
+		NavigateForward();
 		return (null);
 	}
 
@@ -372,7 +372,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.ctrlFileView1.GoBack();
 	}
 
-	private void Forward()
+	private void NavigateForward()
 	{
 		this.ctrlFileView1.GoForward();
 	}
