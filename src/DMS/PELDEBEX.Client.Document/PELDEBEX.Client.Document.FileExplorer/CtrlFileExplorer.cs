@@ -39,7 +39,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 
 		#region Set Images To Controls
 
-		this.standardManage.Images = PELDEBEX.Client.Icon.ControlIconList.ImageList;
+		this.standardManage.Images = ControlIconList.ImageList;
 		this.btnRefreshView.ImageIndex = ControlIconList.Refresh;
 		this.btnShowTreeView.ImageIndex = ControlIconList.NavigationPane;
 		this.btnShowMyDepot.ImageIndex = ControlIconList.Depot;
@@ -139,8 +139,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 	#region Event Handlers
 	private void CtrlFileExplorerLoadedHandler(Object sender, EventArgs e)
 	{
-		var myDepot = Global.Global.MyDepotPath;
-		this.ctrlFolderView1.CurrentPath = myDepot;
+		this.ctrlFolderView1.CurrentPath = Global.Global.MyDepotPath;
 	}
 	private void MenuStripItemClickHandler(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 	{
