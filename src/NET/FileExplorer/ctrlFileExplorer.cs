@@ -124,7 +124,7 @@ namespace PELDEBEX.Client.Document.FileExplorer
                 {
                     m_logger.Error(ex);
                 }
-                PELDEBEX.Client.Language.LanguageService.LanguageChanged -= new PELDEBEX.Client.Language.LanguageChangedDlg(LanguageService_OnLanguageChanged);
+                LanguageService.LanguageChanged -= new LanguageChangedDlg(LanguageService_OnLanguageChanged);
 
                 if (components != null)
                 {
@@ -215,7 +215,7 @@ namespace PELDEBEX.Client.Document.FileExplorer
 
         private void myScans()
         {
-            m_fileView.CurrentFolder = PELDEBEX.Client.Global.Global.ScanStationPath;
+            m_fileView.CurrentFolder = Global.Global.ScanStationPath;
         }
 
         private void desktop()
