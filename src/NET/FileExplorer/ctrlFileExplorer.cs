@@ -148,7 +148,7 @@ namespace PELDEBEX.Client.Document.FileExplorer
 
         #endregion
 
-        #region Module Event Handler and Methos
+        #region Module Event Handler and Methods
         #region OnShowLocalFiles event handler
         EventArgs OnShowLocalFiles(string key, object sender, EventArgs e)
         {
@@ -200,7 +200,7 @@ namespace PELDEBEX.Client.Document.FileExplorer
         #endregion
         #endregion
 
-        #region Private Methos
+        #region Private Methods
         private void refresh()
         {
             if (m_mnuFolders.Down)
