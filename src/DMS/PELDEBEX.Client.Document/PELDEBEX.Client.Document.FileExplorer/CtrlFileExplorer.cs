@@ -39,7 +39,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 
 		#region Set Images To Controls
 
-		this.standardManage.Images = ControlIconList.ImageList;
+		this.standardManager.Images = ControlIconList.ImageList;
 		this.btnRefreshView.ImageIndex = ControlIconList.Refresh;
 		this.btnShowTreeView.ImageIndex = ControlIconList.NavigationPane;
 		this.btnShowMyDepot.ImageIndex = ControlIconList.Depot;
@@ -90,7 +90,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 			string layoutPath = Path.Combine(Global.Global.DataPath, ControlName);
 			if (File.Exists(layoutPath))
 			{
-				standardManage.RestoreLayoutFromXml(layoutPath);
+				standardManager.RestoreLayoutFromXml(layoutPath);
 			}
 		}
 		catch (Exception ex)
@@ -413,7 +413,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 			try
 			{
 				string layoutPath = Path.Combine(Global.Global.DataPath, ControlName);
-				this.standardManage.SaveLayoutToXml(layoutPath);
+				this.standardManager.SaveLayoutToXml(layoutPath);
 			}
 			catch (Exception ex)
 			{
@@ -433,7 +433,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 	private PELDEBEX.Library.FormLibrary.CtrlFileView ctrlFileView1;
 	private PELDEBEX.Library.FormLibrary.CtrlFolderView ctrlFolderView1;
 	private DevExpress.XtraBars.BarDockControl barDockControlLeft;
-	private DevExpress.XtraBars.BarManager standardManage;
+	private DevExpress.XtraBars.BarManager standardManager;
 	private DevExpress.XtraBars.Bar mainBar;
 	private DevExpress.XtraBars.BarButtonItem btnViewMode;
 	private DevExpress.XtraBars.PopupMenu viewModeMenu;
@@ -466,7 +466,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.ctrlFileView1 = new PELDEBEX.Library.FormLibrary.CtrlFileView();
 		this.ctrlFolderView1 = new PELDEBEX.Library.FormLibrary.CtrlFolderView();
 		this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
-		this.standardManage = new DevExpress.XtraBars.BarManager(this.components);
+		this.standardManager = new DevExpress.XtraBars.BarManager(this.components);
 		this.mainBar = new DevExpress.XtraBars.Bar();
 		this.btnViewMode = new DevExpress.XtraBars.BarButtonItem();
 		this.viewModeMenu = new DevExpress.XtraBars.PopupMenu(this.components);
@@ -492,7 +492,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
 		this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
 		this.splitterControl1 = new DevExpress.XtraEditors.SplitterControl();
-		((System.ComponentModel.ISupportInitialize)(this.standardManage)).BeginInit();
+		((System.ComponentModel.ISupportInitialize)(this.standardManager)).BeginInit();
 		((System.ComponentModel.ISupportInitialize)(this.viewModeMenu)).BeginInit();
 		this.SuspendLayout();
 		// 
@@ -517,19 +517,19 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.barDockControlLeft.CausesValidation = false;
 		this.barDockControlLeft.Dock = System.Windows.Forms.DockStyle.Left;
 		this.barDockControlLeft.Location = new System.Drawing.Point(0, 20);
-		this.barDockControlLeft.Manager = this.standardManage;
+		this.barDockControlLeft.Manager = this.standardManager;
 		this.barDockControlLeft.Size = new System.Drawing.Size(0, 316);
 		// 
-		// standardManage
+		// standardManager
 		// 
-		this.standardManage.Bars.AddRange(new DevExpress.XtraBars.Bar[] {
+		this.standardManager.Bars.AddRange(new DevExpress.XtraBars.Bar[] {
 			this.mainBar});
-		this.standardManage.DockControls.Add(this.barDockControlTop);
-		this.standardManage.DockControls.Add(this.barDockControlBottom);
-		this.standardManage.DockControls.Add(this.barDockControlLeft);
-		this.standardManage.DockControls.Add(this.barDockControlRight);
-		this.standardManage.Form = this;
-		this.standardManage.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+		this.standardManager.DockControls.Add(this.barDockControlTop);
+		this.standardManager.DockControls.Add(this.barDockControlBottom);
+		this.standardManager.DockControls.Add(this.barDockControlLeft);
+		this.standardManager.DockControls.Add(this.barDockControlRight);
+		this.standardManager.Form = this;
+		this.standardManager.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
 			this.btnViewMode,
 			this.btnRefreshView,
 			this.btnShowTreeView,
@@ -549,7 +549,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 			this.colTiles,
 			this.colExtraLarge,
 			this.colMedium});
-		this.standardManage.MaxItemId = 23;
+		this.standardManager.MaxItemId = 23;
 		// 
 		// mainBar
 		// 
@@ -595,7 +595,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 			new DevExpress.XtraBars.LinkPersistInfo(this.colDetail),
 			new DevExpress.XtraBars.LinkPersistInfo(this.colTiles),
 			new DevExpress.XtraBars.LinkPersistInfo(this.colContent)});
-		this.viewModeMenu.Manager = this.standardManage;
+		this.viewModeMenu.Manager = this.standardManager;
 		this.viewModeMenu.Name = nameof(viewModeMenu);
 		// 
 		// colExtraLarge
@@ -709,7 +709,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.barDockControlTop.CausesValidation = false;
 		this.barDockControlTop.Dock = System.Windows.Forms.DockStyle.Top;
 		this.barDockControlTop.Location = new System.Drawing.Point(0, 0);
-		this.barDockControlTop.Manager = this.standardManage;
+		this.barDockControlTop.Manager = this.standardManager;
 		this.barDockControlTop.Size = new System.Drawing.Size(766, 20);
 		// 
 		// barDockControlBottom
@@ -717,7 +717,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.barDockControlBottom.CausesValidation = false;
 		this.barDockControlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
 		this.barDockControlBottom.Location = new System.Drawing.Point(0, 336);
-		this.barDockControlBottom.Manager = this.standardManage;
+		this.barDockControlBottom.Manager = this.standardManager;
 		this.barDockControlBottom.Size = new System.Drawing.Size(766, 0);
 		// 
 		// barDockControlRight
@@ -725,7 +725,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.barDockControlRight.CausesValidation = false;
 		this.barDockControlRight.Dock = System.Windows.Forms.DockStyle.Right;
 		this.barDockControlRight.Location = new System.Drawing.Point(766, 20);
-		this.barDockControlRight.Manager = this.standardManage;
+		this.barDockControlRight.Manager = this.standardManager;
 		this.barDockControlRight.Size = new System.Drawing.Size(0, 316);
 		// 
 		// splitterControl1
@@ -749,7 +749,7 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		this.Controls.Add(this.barDockControlTop);
 		this.Name = nameof(CtrlFileExplorer);
 		this.Size = new System.Drawing.Size(766, 336);
-		((System.ComponentModel.ISupportInitialize)(this.standardManage)).EndInit();
+		((System.ComponentModel.ISupportInitialize)(this.standardManager)).EndInit();
 		((System.ComponentModel.ISupportInitialize)(this.viewModeMenu)).EndInit();
 		this.ResumeLayout(false);
 		this.PerformLayout();
