@@ -251,24 +251,6 @@ public sealed class CtrlFileExplorer : BaseUserControl
 		RefreshListView();
 		return (null);
 	}
-	private EventArgs ShowMyComputerActionHandler(string action, object caller, EventArgs parms)
-	{
-		ShowMyComputerView();
-		return (null);
-	}
-
-	private EventArgs ShowScanStationActionHandler(string action, object caller, EventArgs parms)
-	{
-		ShowScanStation();
-		return (null);
-	}
-
-	private EventArgs ShowDepotActionHandler(string action, object caller, EventArgs parms)
-	{
-		ShowDepot();
-		return (null);
-	}
-
 	private EventArgs NavigateUpActionHandler(string action, object caller, EventArgs parms)
 	{
 		NavigateUp();
